@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ResetButton : MonoBehaviour {
+	
+	public void ResetAction()
+	{
+		Global.ResetData();
+		SceneManager.LoadScene("Splash1");
+	}
+}
