@@ -147,7 +147,7 @@ public static class Program {
 		Scenes.Press(2f);
 		Scenes.Run(3f);
 		Show(level, "Past the jewel and the obstacle");
-		Scenes.Run(8f);
+		Scenes.Run(9f);
 		Show(level, "Finish");
 	}
 }
