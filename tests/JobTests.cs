@@ -88,10 +88,13 @@ public class JobTests {
 		Level level = Scenes.Level();
 		Scenes.Press();
 		Scenes.Press(2f);
-		Scenes.Run(7.5f);
+		Scenes.Add<HitPlayer>("Obstacle2", 2, 78).gameObject.AddComponent<Collider>();
+		Scenes.Run(8f);
 		Assert.True(level.m_jump.m_MaterialOn.activeSelf);
+		Assert.True(level.m_game.m_looseScreen.activeSelf);
 		level.m_game.StartPlay();
 		Assert.Equal(0f, level.m_ball.GetZPosition());
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(0f, level.m_ball.transform.position.x);
 		Assert.Equal("0", level.m_game.m_textJewelsPlaying.text);
 		Assert.True(level.m_jewel.activeSelf);
