@@ -10,6 +10,6 @@ public class CoinText : MonoBehaviour {
 
 		m_textCoins.text = "" + Global.GetCoins();
 
-		Global.m_textCoins = GetComponent<Text>();
+		Global.s_textCoins = m_textCoins;
 	}
 }

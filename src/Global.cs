@@ -17,7 +17,7 @@ public static class Global
 	public static int s_playerInitialLifes = 10; //to decide the number of fails
 	private static int s_playerActualLifes;
 
-	public static Text m_textCoins;
+	public static Text s_textCoins;
 	public static int s_bFX, s_bMusic;
 
 	public static int[] s_jewelLevel, s_percentLevel;
@@ -51,9 +51,9 @@ public static class Global
     {
 		s_coinsCollected += coins;
 		PlayerPrefs.SetInt("Coins", s_coinsCollected);
-		if(m_textCoins != null)
+		if(s_textCoins != null)
         {
-			m_textCoins.text = "" + s_coinsCollected;
+			s_textCoins.text = "" + s_coinsCollected;
         }
     }
 
