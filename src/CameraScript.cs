@@ -3,7 +3,7 @@ using UnityEngine;
 public class CameraScript : MonoBehaviour {
 	public Transform m_player;
 	private Transform m_transformCamera;
-	private Vector3 m_v3VectorPosition, m_v3Aux;
+	private Vector3 m_v3Offset, m_v3Aux;
 	private float m_fYPosition, m_fXPosition, m_fZPosition;
 	private bool m_bWin;
 	public float m_factorPosition = 0.9f;
@@ -11,13 +11,13 @@ public class CameraScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		m_transformCamera = transform;
-		m_v3VectorPosition = m_transformCamera.position - m_player.position;
+		m_v3Offset = m_transformCamera.position - m_player.position;
 		m_fYPosition = m_transformCamera.position.y;
 		m_fXPosition = m_transformCamera.position.x;
 	}
 	
 	void FixedUpdate () {
-		m_v3Aux = m_player.position + m_v3VectorPosition;
+		m_v3Aux = m_player.position + m_v3Offset;
 		m_v3Aux.x = m_fXPosition + m_factorPosition * (m_v3Aux.x - m_fXPosition);
 		m_v3Aux.y = m_fYPosition;
 
